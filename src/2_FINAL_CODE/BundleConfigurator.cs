@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace CRPC
+{
+	[ExecuteInEditMode]
+	public class BundleConfigurator : MonoBehaviour
+	{
+	}
+}
