@@ -12,6 +12,7 @@ public class GameTest
 {
 	protected GameObject game = new GameObject ("Game");
 	protected StringWriter log = new StringWriter ();
+	protected MainManager mainManager;
 
 	public GameTest ()
 	{
@@ -25,7 +26,7 @@ public class GameTest
 		SuperConfigurator.TIME_BETWEEN_AUTOMATIC_ADDS = 0;
 		MainDefines.FPS_CAMERA = false;
 		Time.deltaTime = 0.1f;
-		game.AddComponent<MainManager> ();
+		mainManager = game.AddComponent<MainManager> ();
 		game.AddComponent<InputManager> ();
 		Console.SetOut (log);
 	}
