@@ -112,16 +112,11 @@ namespace UnityEngine
 	public class Transform : Component, IEnumerable
 	{
 		public Vector3 position;
-		Transform parentTransform;
 		List<Transform> children = new List<Transform> ();
 
+		// Only set once, by the host, when it builds the scene.
 		public Transform parent {
-			get { return parentTransform; }
-			set {
-				parentTransform?.children.Remove (this);
-				parentTransform = value;
-				value?.children.Add (this);
-			}
+			set { value.children.Add (this); }
 		}
 
 		public IEnumerator GetEnumerator ()
