@@ -36,9 +36,7 @@ namespace CRPC
 			LoadIfNotExists ();
 			if (SuperConfigurator.ADDS_ENABLED) {
 				if (ADS_MANAGER != null) {
-					bool showedVideo = false;
-					
-					showedVideo = ShowAppodealVideo (rewarded);
+					bool showedVideo = ShowAppodealVideo (rewarded);
 
 					if (showedVideo) {
 						if (rewarded) {
@@ -119,15 +117,11 @@ namespace CRPC
 		}
 
 		bool ShowAppodealVideo(bool rewarded){
-			bool completed = false;
-
 			int wantedFormatToShow = 2;
 			if (rewarded) {
 				wantedFormatToShow = 128;
 			}
-			completed = Appodeal.show (wantedFormatToShow);
-
-			return completed;
+			return Appodeal.show (wantedFormatToShow);
 		}
 
 		#region ADS_CALLBACKS
