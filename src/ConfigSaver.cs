@@ -93,11 +93,7 @@ namespace CRPC
 		}
 
 		string GetConfigFilePath(){
-			string pathToPutFiles = Application.dataPath + "/GarteVia/" + baseName + "/Config/";
-
-			string path = pathToPutFiles + configFileName;
-
-			path = Application.persistentDataPath + configFileName;
+			string path = Application.persistentDataPath + configFileName;
 
 			CreateFileIfNotExists (path);
 			return path;

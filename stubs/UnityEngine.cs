@@ -28,7 +28,6 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static string dataPath = Environment.CurrentDirectory;
 		public static string persistentDataPath = System.IO.Path.GetTempPath ();
 	}
 
